@@ -715,6 +715,116 @@ namespace AlmeLin
             }
         }
 
+        private void ThisAddIn_Startup(object sender, System.EventArgs e)
+        {
+            explorer = this.Application.ActiveExplorer();
+            _Explorers = this.Application.Explorers;
+            _Inspectors = this.Application.Inspectors;
+            outlookNamespace = this.Application.GetNamespace("MAPI");
+
+            // The bar is made before ReadConfig, whose first-start Cancel removes it again.
+            bar = explorer.CommandBars.Add("Garsavia", MsoBarPosition.msoBarTop, false, true);
+            bar.Visible = true;
+            buttonOne = AddButton(bar, "Configure", "Configure Garsavia");
+            buttonOne.Click += new _CommandBarButtonEvents_ClickEventHandler(buttonOne_Click);
+            buttonTwo = AddButton(bar, "Scan Inbox", "Scan the Inbox for spam");
+            buttonTwo.Click += new _CommandBarButtonEvents_ClickEventHandler(buttonTwo_Click);
+            SocialButton = AddButton(bar, "Social Messages", "Your Twitter messages");
+            SocialButton.Click += new _CommandBarButtonEvents_ClickEventHandler(SocialButton_Click);
+            TweetButton = AddButton(bar, "Tweet", "Post a tweet");
+            TweetButton.Click += new _CommandBarButtonEvents_ClickEventHandler(TweetButton_Click);
+            TimeLineButton = AddButton(bar, "Show Timeline", "Show or hide your Twitter timeline");
+            TimeLineButton.Click += new _CommandBarButtonEvents_ClickEventHandler(TimeLineButton_Click);
+            ReportButton = AddButton(bar, "Report Spam", "Report spam to Garsavia");
+            ReportButton.Click += new _CommandBarButtonEvents_ClickEventHandler(reportButton_Click);
+            LicenseButton = AddButton(bar, "License", "");
+            LicenseButton.Visible = false;
+            LicenseButton.Click += new _CommandBarButtonEvents_ClickEventHandler(LicenseButton_Click);
+
+            StandardBar = explorer.CommandBars["Standard"];
+            buttonTwo2 = AddButton(StandardBar, "Scan Inbox", "Scan the Inbox for spam with Garsavia");
+            buttonTwo2.Tag = "lbtn2scan";
+            buttonTwo2.Click += new _CommandBarButtonEvents_ClickEventHandler(buttonTwo_Click);
+
+            this.ReadConfig();
+
+            this.Application.NewMailEx += new Outlook.ApplicationEvents_11_NewMailExEventHandler(Application_NewMailEx);
+            this.Application.ItemSend += new Outlook.ApplicationEvents_11_ItemSendEventHandler(SendEmail);
+            this.Application.ItemContextMenuDisplay += new Outlook.ApplicationEvents_11_ItemContextMenuDisplayEventHandler(Application_ItemContextMenuDisplay);
+            _Inspectors.NewInspector += new Outlook.InspectorsEvents_NewInspectorEventHandler(Inspectors_NewInspector);
+
+            MyTimeLines = new TwitterTimeLines();
+            TimeLinesPane = this.CustomTaskPanes.Add(MyTimeLines, "Twitter Timeline");
+            if (ClassesAndTools.ShowTimeLine && System.IO.File.Exists(ClassesAndTools.SocialMediaFile))
+            {
+                MyTimeLines.LoadTimeLines();
+                TimeLinesPane.Visible = true;
+                ClassesAndTools.IsTimeLineShowing = true;
+                TimeLineButton.Caption = "Hide Timeline";
+            }
+
+            // timer_Tick acts on exact wall-clock seconds, so it must tick at least once a second.
+            LicenseTimer.Interval = 500;
+            LicenseTimer.Tick += new EventHandler(timer_Tick);
+            LicenseTimer.Start();
+        }
+
+        private CommandBarButton AddButton(CommandBar target, string caption, string tooltip)
+        {
+            CommandBarButton button = (CommandBarButton)target.Controls.Add(MsoControlType.msoControlButton, missing, missing, missing, true);
+            button.Style = MsoButtonStyle.msoButtonCaption;
+            button.Caption = caption;
+            button.TooltipText = tooltip;
+            return button;
+        }
+
+        private void CustomContextMenu(CommandBar CommandBar, Outlook.Selection Selection)
+        {
+            CommandBarButton button = AddButton(CommandBar, "Add sender to black list", "Treat all mail from this sender as spam");
+            button.Click += new _CommandBarButtonEvents_ClickEventHandler(customContextMenuTag_Click);
+        }
+
+        /// <summary>
+        /// Puts an Encrypt button on each new mail's inspector. Its click asks for the password and
+        /// marks that message for encryption when it is sent.
+        /// </summary>
+        private void Inspectors_NewInspector(Outlook.Inspector Inspector)
+        {
+            Outlook.MailItem mailItem = Inspector.CurrentItem as Outlook.MailItem;
+            if (mailItem == null)
+            {
+                return;
+            }
+
+            CommandBarButton encryptButton = AddButton(Inspector.CommandBars["Standard"], "Encrypt", "Encrypt this message with a password");
+            encryptButton.Click += delegate(CommandBarButton Ctrl, ref bool CancelDefault)
+            {
+                string password = Microsoft.VisualBasic.Interaction.InputBox("Password to encrypt this message with:", "Encrypt", "");
+                if (password != "")
+                {
+                    ClassesAndTools.EncryptionPassword = password;
+                    ClassesAndTools.EncryptedMessageID = mailItem.GetHashCode().ToString();
+                    ClassesAndTools.IsEncrypted = true;
+                }
+            };
+        }
+
+        private void SocialButton_Click(CommandBarButton ctrl, ref bool cancel)
+        {
+            if (System.IO.File.Exists(ClassesAndTools.SocialMediaFile))
+            {
+                SocialDirectMessages.AccountName = ClassesAndTools.GetTwitterAccounts()[0];
+                SocialDirectMessages frm = new SocialDirectMessages();
+                frm.lblinfo.Text = SocialDirectMessages.AccountName;
+                frm.ShowDialog();
+                frm.Dispose();
+            }
+            else
+            {
+                OfferConfigure();
+            }
+        }
+
         private void ThisAddIn_Shutdown(object sender, System.EventArgs e)
         {
             LicenseTimer.Stop();
@@ -749,18 +859,22 @@ namespace AlmeLin
             }
             else
             {
-                DialogResult result = MessageBox.Show("You have not set-up any social media accounts yet.\r\nDo you want to do this now?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-
-                if (result == DialogResult.Yes)
-                {
-                    FrmConfigure frm = new FrmConfigure();
-                    frm.ShowDialog();
-                    this.ReadConfig();
-                }
-          
+                OfferConfigure();
             }
 
 
+        }
+
+        private void OfferConfigure()
+        {
+            DialogResult result = MessageBox.Show("You have not set-up any social media accounts yet.\r\nDo you want to do this now?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+
+            if (result == DialogResult.Yes)
+            {
+                FrmConfigure frm = new FrmConfigure();
+                frm.ShowDialog();
+                this.ReadConfig();
+            }
         }
 
         private void TimeLineButton_Click(CommandBarButton ctrl, ref bool cancel)
