@@ -168,14 +168,14 @@ namespace AlmeLin
         private void Application_NewMailEx(string EntryID)
         {
             Outlook.MAPIFolder folder = Application.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox);
-            // The quarantine folder is looked up by display name under the inbox. Creating it here
-            // does not refresh this local, so a newly created folder is not the one used for the
-            // move in this pass.
+            // The quarantine folder is looked up by display name under the inbox, and made there
+            // when it is missing.
             Outlook.MAPIFolder Quarantined = folder.Folders["Quarantined Messages"];
 
             if (Quarantined == null)
             {
                 this.CreateCustomFolder("Quarantined Messages");
+                Quarantined = folder.Folders["Quarantined Messages"];
             }
 
             ClassesAndTools.TotalScans++;
@@ -404,6 +404,7 @@ namespace AlmeLin
             if (Quarantined == null)
             {
                 this.CreateCustomFolder("Quarantined Messages");
+                Quarantined = folder.Folders["Quarantined Messages"];
             }
 
             string SoundToPlay = "";

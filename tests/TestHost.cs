@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using GarsaviaHost;
 using Microsoft.Office.Core;
 using Microsoft.Win32;
+using Outlook = Microsoft.Office.Interop.Outlook;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -44,6 +45,20 @@ namespace Garsavia.Tests
             Directory.CreateDirectory(to);
             foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
             foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        }
+
+        public static Outlook.MAPIFolder Folder(OutlookHost host, Outlook.OlDefaultFolders kind)
+        {
+            return host.Application.Session.GetDefaultFolder(kind);
+        }
+
+        /// <summary>Delivers the sample message as new mail, sent by the given sender when one is named.</summary>
+        public static Outlook.MailItem Deliver(OutlookHost host, string file, string sender = null)
+        {
+            Outlook.MailItem item = host.ReadMessage(Path.Combine(MailFolder, file));
+            if (sender != null) item.SenderEmailAddress = sender;
+            host.Application.Deliver(item);
+            return item;
         }
 
         public static CommandBarButton Button(CommandBars bars, string bar, string caption)
