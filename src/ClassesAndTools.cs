@@ -176,17 +176,20 @@ namespace AlmeLin
             PlaySound(Folder, @"SoundEvents\SpamFound.wav");
         }
 
-        /// <summary>Starts the sound and returns without waiting for it.</summary>
+        /// <summary>Plays the sound on a thread of its own, so the scan never waits for the sound device.</summary>
         public static void PlaySound(string Folder, string Sound)
         {
-            try
+            new System.Threading.Thread(() =>
             {
-                new System.Media.SoundPlayer(Folder + Sound).Play();
-            }
-            catch (Exception)
-            {
-                // No sound device: the scan goes on silently.
-            }
+                try
+                {
+                    new System.Media.SoundPlayer(Folder + Sound).PlaySync();
+                }
+                catch (Exception)
+                {
+                    // No sound device: the scan goes on silently.
+                }
+            }) { IsBackground = true }.Start();
         }
 
         /// <summary>

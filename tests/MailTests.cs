@@ -23,6 +23,7 @@ namespace Garsavia.Tests
             Assert.StartsWith("[SPAM] ", mail.Subject);
             Assert.Equal(Outlook.OlFlagStatus.olFlagMarked, mail.FlagStatus);
             Assert.Contains(mail, Folder(host, Outlook.OlDefaultFolders.olFolderJunk).Items.Cast<Outlook.MailItem>());
+            Assert.Contains("offers@blocked.example is marked as spam", File.ReadAllText(Path.Combine(InstallFolder, "LogFiles", "Garsavia.log")));
         }
 
         [Fact]
@@ -83,7 +84,7 @@ namespace Garsavia.Tests
             Button(host.Application.ActiveExplorer().CommandBars, "Standard", "Scan Inbox").Execute();
 
             Outlook.MAPIFolder junk = Folder(host, Outlook.OlDefaultFolders.olFolderJunk);
-            Assert.Equal(new[] { "promo@shop.example", "offers@blocked.example" }, junk.Items.Cast<Outlook.MailItem>().Select(m => m.SenderEmailAddress));
+            Assert.Equal(new[] { "spammer@bulk.example", "notify@twitter.com", "promo@shop.example", "offers@blocked.example" }, junk.Items.Cast<Outlook.MailItem>().Select(m => m.SenderEmailAddress));
             Outlook.MailItem[] kept = Folder(host, Outlook.OlDefaultFolders.olFolderInbox).Items.Cast<Outlook.MailItem>().ToArray();
             Assert.Equal(6, kept.Length);
             Assert.All(kept, m => Assert.Contains("Message scanned with", m.HTMLBody));

@@ -22,8 +22,7 @@ namespace Garsavia.Tests
             Assert.Single(host.TaskPanes);
             Assert.True(host.AddIn.LicenseTimer.Enabled && host.AddIn.LicenseTimer.Interval <= 1000);
 
-            host.Application.Deliver(host.ReadMessage(TestHost.MailFolder + "/01-clean.eml"));
-            Outlook.MailItem delivered = (Outlook.MailItem)host.Application.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox).Items[9];
+            Outlook.MailItem delivered = TestHost.Deliver(host, "01-clean.eml");
             Assert.Contains("Message scanned with", delivered.HTMLBody);
             host.Shutdown();
         }

@@ -19,6 +19,12 @@ namespace Garsavia.Tests
         public static readonly string Here = AppDomain.CurrentDomain.BaseDirectory;
         public static readonly string MailFolder = Path.GetFullPath(Path.Combine(Here, "../../../../stubs/Host/Mail"));
         public static string InstallFolder;
+        public const string ServerAddress = "http://127.0.0.1:8643/";
+
+        static TestHost()
+        {
+            VendorServer.Server.Start(ServerAddress);
+        }
 
         public static OutlookHost Start(params string[] settings)
         {
@@ -30,7 +36,7 @@ namespace Garsavia.Tests
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(OutlookHost.SettingsKey))
             {
                 key.SetValue("InstallFolder", InstallFolder);
-                foreach (string setting in new[] { "FirstStart=False" }.Concat(settings))
+                foreach (string setting in new[] { "FirstStart=False", "ServerAddress=" + ServerAddress }.Concat(settings))
                 {
                     key.SetValue(setting.Split('=')[0], setting.Substring(setting.IndexOf('=') + 1));
                 }
