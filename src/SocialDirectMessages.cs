@@ -259,9 +259,37 @@ namespace AlmeLin
             }
         }
 
+        /// <summary>
+        /// Fills the four lists for AccountName. The message lists hold the screen name (also the
+        /// row's Name, the key that the scan removes rows by), the message, the id, a blank, the
+        /// type and the date; My Tweets holds the text, the id, a blank and the date.
+        /// </summary>
         private void SocialDirectMessages_Load(object sender, EventArgs e)
         {
+            TwitterService service = ClassesAndTools.GetTwitterService(SocialDirectMessages.AccountName);
+            foreach (TwitterDirectMessage dm in service.ListDirectMessagesReceived(new ListDirectMessagesReceivedOptions()))
+            {
+                lvDirectMessages.Items.Add(MessageRow(dm.SenderScreenName, dm.Text, dm.Id, "Message", dm.CreatedDate));
+            }
+            foreach (TwitterDirectMessage dm in service.ListDirectMessagesSent(new ListDirectMessagesSentOptions()))
+            {
+                lvDMsent.Items.Add(MessageRow(dm.RecipientScreenName, dm.Text, dm.Id, "Message", dm.CreatedDate));
+            }
+            foreach (TwitterStatus mention in service.ListTweetsMentioningMe(new ListTweetsMentioningMeOptions()))
+            {
+                lvmentions.Items.Add(MessageRow(mention.User.ScreenName, mention.Text, mention.Id, "Mention", mention.CreatedDate));
+            }
+            foreach (TwitterStatus tweet in service.ListTweetsOnUserTimeline(new ListTweetsOnUserTimelineOptions { ScreenName = SocialDirectMessages.AccountName }))
+            {
+                lvMyTweets.Items.Add(new ListViewItem(new[] { tweet.Text, tweet.Id.ToString(), "", tweet.CreatedDate.ToString("d") }));
+            }
+        }
 
+        private static ListViewItem MessageRow(string ScreenName, string Text, long ID, string Type, DateTime Date)
+        {
+            ListViewItem row = new ListViewItem(new[] { ScreenName, Text, ID.ToString(), "", Type, Date.ToString("d") });
+            row.Name = ScreenName;
+            return row;
         }
 
         /// <summary>

@@ -888,6 +888,7 @@ namespace AlmeLin
             {
                 if (TimeLinesPane.Visible == false)
                 {
+                    MyTimeLines.LoadTimeLines();
                     TimeLinesPane.Visible = true;
                     ClassesAndTools.IsTimeLineShowing = true;
                     TimeLineButton.Caption = "Hide Timeline";

@@ -67,6 +67,18 @@ namespace Garsavia.Tests
             return item;
         }
 
+        /// <summary>Signs the sample account in, as Configure does, and makes it the configured account.</summary>
+        public static void AddSampleAccount()
+        {
+            TweetSharp.OAuthAccessToken access = new TweetSharp.TwitterService("", "").GetAccessToken(new TweetSharp.OAuthRequestToken(), "garsavia_user");
+            AlmeLin.ClassesAndTools.AddTwitterAccount(access.ScreenName, access.Token, access.TokenSecret);
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
         public static CommandBarButton Button(CommandBars bars, string bar, string caption)
         {
             return bars[bar].Controls.OfType<CommandBarButton>().First(b => b.Caption == caption);

@@ -1,5 +1,5 @@
 // Stand-in for TweetSharp: the members the add-in calls, working on a local store of users, tweets,
-// direct messages and access tokens (TwitterStore.xml beside this assembly, first copied from the
+// direct messages and access tokens (TwitterStore.xml beside the program, first copied from the
 // sample TwitterSample.xml) instead of Twitter's servers. Its sign-in hands out a token for any PIN.
 using System;
 using System.Collections.Generic;
@@ -76,7 +76,7 @@ namespace TweetSharp
 
     public class TwitterService
     {
-        internal static readonly string Folder = Path.GetDirectoryName(typeof(TwitterService).Assembly.Location);
+        internal static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly XmlSerializer serializer = new XmlSerializer(typeof(TwitterStore));
         /// <summary>Where the store is kept; created from the sample when it isn't there.</summary>
         public static string StorePath = Path.Combine(Folder, "TwitterStore.xml");
