@@ -255,31 +255,27 @@ namespace Microsoft.Office.Interop.Outlook
         public void SaveAsFile(string Path) { File.WriteAllBytes(Path, data); }
     }
 
-    public class Selection : IEnumerable
+    public class Selection
     {
         private readonly List<object> items;
         public Selection(IEnumerable<object> items) { this.items = items.ToList(); }
 
         public int Count { get { return items.Count; } }
         public object this[object Index] { get { return items[(int)Index - 1]; } }
-        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 
-    public class Explorers : IEnumerable
+    public class Explorers
     {
         internal Explorer active;
         internal Explorers(Application application) { Application = application; }
 
         public Application Application { get; private set; }
-        public int Count { get { return active == null ? 0 : 1; } }
 
         public Explorer Add(object Folder, object DisplayMode)
         {
             active = new Explorer(Application) { CurrentFolder = (MAPIFolder)Folder };
             return active;
         }
-
-        public IEnumerator GetEnumerator() { return new[] { active }.Where(e => e != null).GetEnumerator(); }
     }
 
     public class Explorer
@@ -299,7 +295,7 @@ namespace Microsoft.Office.Interop.Outlook
         public Selection Selection { get; set; }
     }
 
-    public class Inspectors : IEnumerable
+    public class Inspectors
     {
         internal Inspectors(Application application) { Application = application; }
 
@@ -312,8 +308,6 @@ namespace Microsoft.Office.Interop.Outlook
             if (NewInspector != null) NewInspector(inspector);
             return inspector;
         }
-
-        public IEnumerator GetEnumerator() { return new Inspector[0].GetEnumerator(); }
     }
 
     public class Inspector

@@ -76,19 +76,12 @@ namespace Microsoft.Office.Tools
 {
     public class CustomTaskPane
     {
-        private bool visible;
         internal CustomTaskPane(UserControl control, string title) { Control = control; Title = title; Width = 300; }
 
         public UserControl Control { get; private set; }
         public string Title { get; private set; }
         public int Width { get; set; }
-        public event EventHandler VisibleChanged;
-
-        public bool Visible
-        {
-            get { return visible; }
-            set { visible = value; if (VisibleChanged != null) VisibleChanged(this, EventArgs.Empty); }
-        }
+        public bool Visible { get; set; }
     }
 
     /// <summary>Each pane added is also put into the host's list, which the host context gives as IList&lt;CustomTaskPane&gt;.</summary>
@@ -101,9 +94,6 @@ namespace Microsoft.Office.Tools
         {
             this.hostContext = hostContext;
         }
-
-        public int Count { get { return panes.Count; } }
-        public CustomTaskPane this[int index] { get { return panes[index]; } }
 
         public CustomTaskPane Add(UserControl control, string title)
         {

@@ -59,11 +59,11 @@ namespace TweetSharp
     public class SendTweetOptions { public string Status { get; set; } }
     public class DeleteTweetOptions { public long Id { get; set; } }
     public class DeleteDirectMessageOptions { public long Id { get; set; } }
-    public class ListTweetsOnHomeTimelineOptions { public int? Count { get; set; } }
-    public class ListTweetsOnUserTimelineOptions { public string ScreenName { get; set; } public int? Count { get; set; } }
-    public class ListTweetsMentioningMeOptions { public int? Count { get; set; } }
-    public class ListDirectMessagesReceivedOptions { public int? Count { get; set; } }
-    public class ListDirectMessagesSentOptions { public int? Count { get; set; } }
+    public class ListTweetsOnHomeTimelineOptions { }
+    public class ListTweetsOnUserTimelineOptions { public string ScreenName { get; set; } }
+    public class ListTweetsMentioningMeOptions { }
+    public class ListDirectMessagesReceivedOptions { }
+    public class ListDirectMessagesSentOptions { }
 
     /// <summary>The service's state as it is saved. An access token is "screen name|token|secret".</summary>
     public class TwitterStore
