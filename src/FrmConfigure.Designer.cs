@@ -58,6 +58,7 @@ namespace AlmeLin
             // 
             // chkRemoveAttachments
             // 
+            this.chkRemoveAttachments.AutoSize = true;
             this.chkRemoveAttachments.Location = new System.Drawing.Point(12, 12);
             this.chkRemoveAttachments.Name = "chkRemoveAttachments";
             this.chkRemoveAttachments.Size = new System.Drawing.Size(330, 20);

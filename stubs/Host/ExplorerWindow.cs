@@ -18,7 +18,7 @@ namespace GarsaviaHost
         private readonly ListView items = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true };
         private readonly Panel panes = new Panel { Dock = DockStyle.Right, Width = 320, Visible = false };
         private readonly Timer refresh = new Timer { Interval = 500 };
-        private string shown = "";
+        private string shown = "", shownBars = "";
 
         public ExplorerWindow(OutlookHost host, string incomingFolder)
         {
@@ -60,13 +60,16 @@ namespace GarsaviaHost
             Outlook.Explorer explorer = host.Application.ActiveExplorer();
             Outlook.MAPIFolder current = explorer.CurrentFolder;
             var allFolders = Flatten(host.Application.Session.Folders, 0).ToList();
-            string state = string.Join("|", BarsState(explorer.CommandBars)) + string.Join("|", allFolders.Select(f => f.Item2 + f.Item1.Name))
+            string barsState = string.Join("|", BarsState(explorer.CommandBars));
+            string state = barsState + string.Join("|", allFolders.Select(f => f.Item2 + f.Item1.Name))
                 + string.Join("|", current.Items.Cast<Outlook.MailItem>().Select(m => m.EntryID + m.Subject + m.FlagStatus + m.UnRead))
                 + string.Join("|", host.TaskPanes.Select(p => p.Visible));
             if (state == shown) return;
             shown = state;
 
-            ShowBars(bars, explorer.CommandBars);
+            // Rebuilt only when the bars changed: mono doesn't repaint tool strips laid out anew.
+            if (barsState != shownBars) ShowBars(bars, explorer.CommandBars);
+            shownBars = barsState;
             folders.BeginUpdate();
             folders.Nodes.Clear();
             foreach (var folder in allFolders)
@@ -116,10 +119,17 @@ namespace GarsaviaHost
                 foreach (CommandBarButton button in bar.Controls.OfType<CommandBarButton>().Where(c => c.Visible))
                 {
                     CommandBarButton clicked = button;
-                    strip.Items.Add(new ToolStripButton(button.Caption, null, (s, e) => clicked.Execute()) { Enabled = button.Enabled, ToolTipText = button.TooltipText });
+                    strip.Items.Add(new ToolStripButton(button.Caption, null, (s, e) => ClickButton(clicked)) { Enabled = button.Enabled, ToolTipText = button.TooltipText });
                 }
                 target.Controls.Add(strip);
             }
+        }
+
+        /// <summary>Raises a button's Click as Outlook does: an exception from the add-in's handler is printed, and the host goes on.</summary>
+        private static void ClickButton(CommandBarButton button)
+        {
+            try { button.Execute(); }
+            catch (Exception error) { Console.Error.WriteLine(error); }
         }
 
         private void Items_MouseUp(object sender, MouseEventArgs e)
@@ -132,7 +142,7 @@ namespace GarsaviaHost
             foreach (CommandBarButton button in menu.Controls.OfType<CommandBarButton>().Where(c => c.Visible))
             {
                 CommandBarButton clicked = button;
-                strip.Items.Add(button.Caption, null, (s, a) => clicked.Execute());
+                strip.Items.Add(button.Caption, null, (s, a) => ClickButton(clicked));
             }
             if (strip.Items.Count > 0) strip.Show(items, e.Location);
         }
