@@ -194,12 +194,13 @@ namespace AlmeLin
         }
 
         /// <summary>
-        /// Always uses the received-messages list, whichever tab is shown. The first selected row's
-        /// text is the sender's account.
+        /// Uses the list of the shown message tab, received or sent. The first selected row's text
+        /// is the sender's or the recipient's account.
         /// </summary>
         private void btnUnfollow_Click(object sender, EventArgs e)
         {
-            if (lvDirectMessages.SelectedItems.Count > 0) ClassesAndTools.TwitterUnfollowFromAccount(SocialDirectMessages.AccountName, lvDirectMessages.SelectedItems[0].Text);
+            ListView shown = tcMessages.SelectedTab == tpDirectMessagesSent ? lvDMsent : lvDirectMessages;
+            if (shown.SelectedItems.Count > 0) ClassesAndTools.TwitterUnfollowFromAccount(SocialDirectMessages.AccountName, shown.SelectedItems[0].Text);
         }
 
         /// <summary>
@@ -396,8 +397,8 @@ namespace AlmeLin
                     nextpg.lvProfile.Items.Add(lvitem);
                     nextpg.lblbio.Text = profile.Description;
                     // Reads the user's latest status. An account that has no status gives null
-                    // here.
-                    nextpg.lbltweet.Text = profile.Status.Text;
+                    // here, and shows no tweet.
+                    nextpg.lbltweet.Text = profile.Status == null ? "" : profile.Status.Text;
                     DialogResult result = nextpg.ShowDialog();
                     // The profile dialog returns Abort when the user asks to unfollow. Any other
                     // result leaves the follow as it is.
@@ -462,7 +463,7 @@ namespace AlmeLin
                     lvitem.SubItems.Add(string.Format("{0:0,0}", profile.ListedCount));
                     nextpg.lvProfile.Items.Add(lvitem);
                     nextpg.lblbio.Text = profile.Description;
-                    nextpg.lbltweet.Text = profile.Status.Text;
+                    nextpg.lbltweet.Text = profile.Status == null ? "" : profile.Status.Text;
                     DialogResult result = nextpg.ShowDialog();
                     if (result == System.Windows.Forms.DialogResult.Abort)
                     {
@@ -523,7 +524,7 @@ namespace AlmeLin
                     lvitem.Text = "Listed";
                     lvitem.SubItems.Add(string.Format("{0:0,0}", profile.ListedCount));
                     nextpg.lblbio.Text = profile.Description;
-                    nextpg.lbltweet.Text = profile.Status.Text;
+                    nextpg.lbltweet.Text = profile.Status == null ? "" : profile.Status.Text;
                     nextpg.lvProfile.Items.Add(lvitem);
                     DialogResult result = nextpg.ShowDialog();
                     if (result == System.Windows.Forms.DialogResult.Abort)

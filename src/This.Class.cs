@@ -169,8 +169,14 @@ namespace AlmeLin
         {
             Outlook.MAPIFolder folder = Application.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox);
             // The quarantine folder is looked up by display name under the inbox, and made there
-            // when it is missing.
-            Outlook.MAPIFolder Quarantined = folder.Folders["Quarantined Messages"];
+            // when it is missing (the lookup throws for a missing folder).
+            Outlook.MAPIFolder Quarantined = null;
+            try
+            {
+                Quarantined = folder.Folders["Quarantined Messages"];
+            }
+            catch (System.Runtime.InteropServices.COMException)
+            { }
 
             if (Quarantined == null)
             {
@@ -183,7 +189,8 @@ namespace AlmeLin
             string SoundToPlay = "";
 
             ClassesAndTools.WriteToLog("Starting scan", LogPath);
-            Microsoft.Office.Interop.Outlook.MailItem newEmail = (Microsoft.Office.Interop.Outlook.MailItem)this._Explorers.Application.Session.GetItemFromID(EntryID, missing);
+            Microsoft.Office.Interop.Outlook.MailItem newEmail = this._Explorers.Application.Session.GetItemFromID(EntryID, missing) as Microsoft.Office.Interop.Outlook.MailItem;
+            if (newEmail == null) return;
             ClassesAndTools.WriteToLog("Scanning " + newEmail.SenderEmailAddress, LogPath);
             bool IsItAddaSpam = false;
 
@@ -307,6 +314,7 @@ namespace AlmeLin
                 {
                     newEmail.UnRead = true;
                 }
+                newEmail.Save();
 
                 if (RemoveAttachments == true)
                 {
@@ -326,17 +334,18 @@ namespace AlmeLin
                     case 0: //Junk
                         Outlook.MAPIFolder trashFolder = Application.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderJunk);
 
-                        newEmail.Move(trashFolder);
+                        newEmail = (Outlook.MailItem)newEmail.Move(trashFolder);
                         break;
 
                     case 1: //Lock in Folder
 
-                        newEmail.Move(Quarantined);
+                        newEmail = (Outlook.MailItem)newEmail.Move(Quarantined);
                         break;
 
                     case 2: //Delete Forever
 
                         newEmail.Delete();
+                        newEmail = null;
                         break;
 
                 }
@@ -358,12 +367,12 @@ namespace AlmeLin
 
             }
 
-            if (CheckProfanities == true)
+            // Profanity filtering runs after the spam action, on the moved item; a deleted item is
+            // left as it is.
+            if (CheckProfanities == true && newEmail != null)
             {
                 //Check for Profanities in the message.
                 string BeforeCheck = newEmail.HTMLBody;
-                // Profanity filtering runs after the spam action. The item may already have been
-                // moved or deleted, so it must stay valid for these reads and writes.
                 string AfterCheck = ClassesAndTools.ProfanityCheck(newEmail.HTMLBody);
 
                 if (BeforeCheck != AfterCheck) //Profanity was found and cleaned!
@@ -399,7 +408,13 @@ namespace AlmeLin
         private void ScanInbox()
         {
             Outlook.MAPIFolder folder = Application.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox);
-            Outlook.MAPIFolder Quarantined = folder.Folders["Quarantined Messages"];
+            Outlook.MAPIFolder Quarantined = null;
+            try
+            {
+                Quarantined = folder.Folders["Quarantined Messages"];
+            }
+            catch (System.Runtime.InteropServices.COMException)
+            { }
 
             if (Quarantined == null)
             {
@@ -433,14 +448,20 @@ namespace AlmeLin
                 {
                     frm.lbScannedAddresses.Items.Add(eMail.SenderEmailAddress);
                     string mailBody = eMail.SenderEmailAddress;
-                    // MailAddress throws on sender strings that are not SMTP addresses, and
-                    // nothing here catches it, so one such sender stops the whole scan.
-                    MailAddress SenderID = new MailAddress(mailBody);
-                    string strUser = SenderID.User;
-                    string strDomain = SenderID.Host;
+                    // MailAddress throws on sender strings that are not SMTP addresses (an
+                    // internal sender, say); such a sender has no domain to look up.
+                    string strUser = "";
+                    string strDomain = "";
+                    try
+                    {
+                        MailAddress SenderID = new MailAddress(mailBody);
+                        strUser = SenderID.User;
+                        strDomain = SenderID.Host;
+                        SenderID = null;
+                    }
+                    catch (FormatException)
+                    { }
                     string ReturnedDomain = strDomain;
-
-                    SenderID = null;
 
                     bool IsItAddaSpam = false;
 
@@ -551,9 +572,6 @@ namespace AlmeLin
                         }
 
                         eMail.FlagStatus = Outlook.OlFlagStatus.olFlagMarked;
-                        // The flag is saved before the read state is set. Unless a later Save
-                        // runs, the read-state change is not persisted here.
-                        eMail.Save();
 
                         if (this.MarkAsRead == true)
                         {
@@ -563,6 +581,7 @@ namespace AlmeLin
                         {
                             eMail.UnRead = true;
                         }
+                        eMail.Save();
 
                         if(RemoveAttachments == true)
                         {
@@ -575,17 +594,18 @@ namespace AlmeLin
                         switch (this._SpamaAction)
                         {
                             case 0: //Junk
-                                eMail.Move(trashFolder);
+                                eMail = (Outlook.MailItem)eMail.Move(trashFolder);
                                 break;
 
                             case 1: //Lock in Folder
 
-                                eMail.Move(Quarantined);
+                                eMail = (Outlook.MailItem)eMail.Move(Quarantined);
                                 break;
 
                             case 2: //Delete Forever
 
                                 eMail.Delete();
+                                eMail = null;
                                 break;
 
                         }
@@ -605,7 +625,7 @@ namespace AlmeLin
                    
                     }
 
-                    if (this.CheckProfanities == true)
+                    if (this.CheckProfanities == true && eMail != null)
                     {
                         //Check for Profanities in the message.
                         string BeforeCheck = eMail.HTMLBody;
@@ -706,9 +726,8 @@ namespace AlmeLin
                 AddFooter = true;
             }
 
-            // The lowercased body is compared with a mixed-case string, so the first test is
-            // always true and the footer is always appended.
-            if (!mailItem.HTMLBody.ToLower().Contains("Message scanned with") || AddFooter == true)
+            // The footer goes on once, and never on an encrypted message.
+            if (!mailItem.HTMLBody.ToLower().Contains("message scanned with") && AddFooter == true)
             {
                 mailItem.HTMLBody += "<br>---<br>";
                 mailItem.HTMLBody += "Message scanned with <a href='http://product.example/'>Garsavia</a>, spam and malware protection.<br>";

@@ -37,6 +37,13 @@ namespace Garsavia.Tests
             host = Start("OnSpamAction=2");
             mail = Deliver(host, "03-blacklisted.eml");
             Assert.Contains(mail, Folder(host, Outlook.OlDefaultFolders.olFolderDeletedItems).Items.Cast<Outlook.MailItem>());
+
+            // A deleted item is not filtered for profanities afterwards, in new mail or in Scan Inbox.
+            mail = Deliver(host, "05-profanity.eml", "offers@blocked.example");
+            Assert.Contains(mail, Folder(host, Outlook.OlDefaultFolders.olFolderDeletedItems).Items.Cast<Outlook.MailItem>());
+            ClassesAndTools.AddToCache("carl@friends.example", ClassesAndTools.CacheFile);
+            Button(host.Application.ActiveExplorer().CommandBars, "Garsavia", "Scan Inbox").Execute();
+            Assert.Contains(Folder(host, Outlook.OlDefaultFolders.olFolderDeletedItems).Items.Cast<Outlook.MailItem>(), m => m.SenderEmailAddress == "carl@friends.example");
         }
 
         [Fact]
@@ -81,6 +88,7 @@ namespace Garsavia.Tests
         public void ScanInboxAppliesTheRulesToEveryMessageOfTheInbox()
         {
             OutlookHost host = Start();
+            ((Outlook.MailItem)Folder(host, Outlook.OlDefaultFolders.olFolderInbox).Items[1]).SenderEmailAddress = "/O=EXAMPLE/OU=EXCHANGE/CN=RECIPIENTS/CN=ALICE";
             Button(host.Application.ActiveExplorer().CommandBars, "Standard", "Scan Inbox").Execute();
 
             Outlook.MAPIFolder junk = Folder(host, Outlook.OlDefaultFolders.olFolderJunk);
@@ -130,6 +138,10 @@ namespace Garsavia.Tests
             host.Application.Inspectors.Add(plain);
             host.Application.Send(plain);
             Assert.Contains("Message scanned with", plain.HTMLBody);
+            Outlook.MailItem reply = (Outlook.MailItem)host.Application.CreateItem(Outlook.OlItemType.olMailItem);
+            reply.HTMLBody = "Thanks<br>" + plain.HTMLBody;
+            host.Application.Send(reply);
+            Assert.Single(reply.HTMLBody.Split(new[] { "Message scanned with" }, StringSplitOptions.None).Skip(1));
 
             Outlook.MailItem secret = (Outlook.MailItem)host.Application.CreateItem(Outlook.OlItemType.olMailItem);
             secret.Subject = "Secret";
@@ -139,6 +151,7 @@ namespace Garsavia.Tests
             host.Application.Send(secret);
 
             Assert.DoesNotContain("4711", secret.HTMLBody);
+            Assert.DoesNotContain("Message scanned with", secret.HTMLBody);
             Assert.Contains("This message has been encrypted", secret.HTMLBody);
             string saved = Path.Combine(InstallFolder, "decrypted.msg");
             secret.Attachments[1].SaveAsFile(saved);

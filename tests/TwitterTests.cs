@@ -136,6 +136,9 @@ namespace Garsavia.Tests
             Assert.Equal(2, Service().ListTweetsMentioningMe(new ListTweetsMentioningMeOptions()).Count());
 
             tabs.SelectedIndex = 1;
+            form.lvDMsent.Items["bob"].Selected = true;
+            Field<Button>(form, "btnUnfollow").PerformClick();
+            Assert.DoesNotContain("bob", Following("garsavia_user"));
             Field<Button>(form, "btndeleteallmsg").PerformClick();
             Assert.Empty(Service().ListDirectMessagesSent(new ListDirectMessagesSentOptions()));
             form.Close();
@@ -159,6 +162,21 @@ namespace Garsavia.Tests
             Assert.Equal("Tomatoes are in! @garsavia_user come and see", profile.lbltweet.Text);
             Assert.Equal("1,234", profile.lvProfile.Items.Cast<ListViewItem>().Single(i => i.Text == "Favourites").SubItems[1].Text);
             Assert.DoesNotContain("alice", Following("garsavia_user"));
+
+            // An account that has never tweeted, seen from the sent tab, shows no tweet.
+            TwitterService bob = new TwitterService("", "");
+            OAuthAccessToken access = bob.GetAccessToken(new OAuthRequestToken(), "bob");
+            bob.AuthenticateWith("", "", access.Token, access.TokenSecret);
+            bob.DeleteTweet(new DeleteTweetOptions { Id = 102 });
+            Field<TabControl>(form, "tcMessages").SelectedIndex = 1;
+            form.lvDMsent.Items["bob"].Selected = true;
+            Dialogs(() => Field<Button>(form, "btnViewProfile").PerformClick(), shown =>
+            {
+                profile = (SocialProfile)shown;
+                shown.DialogResult = DialogResult.Cancel;
+            });
+            Assert.Equal("bob", profile.lblinfo.Text);
+            Assert.Equal("", profile.lbltweet.Text);
             form.Close();
         }
 

@@ -112,15 +112,21 @@ namespace Microsoft.Office.Interop.Outlook
 
         public int Count { get { return folders.Count; } }
 
-        /// <summary>By name, or null when there is none of that name.</summary>
+        /// <summary>By position or name; as in Outlook, a name that no folder has throws.</summary>
         public MAPIFolder this[object Index]
         {
-            get { return Index is int ? folders[(int)Index - 1] : folders.FirstOrDefault(f => f.Name == (string)Index); }
+            get
+            {
+                if (Index is int) return folders[(int)Index - 1];
+                MAPIFolder folder = folders.FirstOrDefault(f => f.Name == (string)Index);
+                if (folder == null) throw new System.Runtime.InteropServices.COMException("The attempted operation failed. An object could not be found.");
+                return folder;
+            }
         }
 
         public MAPIFolder Add(string Name, object Type)
         {
-            if (this[Name] != null) throw new InvalidOperationException("Cannot create the folder.");
+            if (folders.Any(f => f.Name == Name)) throw new InvalidOperationException("Cannot create the folder.");
             MAPIFolder folder = new MAPIFolder(application, Name);
             folders.Add(folder);
             return folder;
@@ -158,6 +164,7 @@ namespace Microsoft.Office.Interop.Outlook
         internal MAPIFolder folder;
         private readonly Application application;
         private string htmlBody = "";
+        private bool stale;
 
         internal MailItem(Application application)
         {
@@ -190,7 +197,12 @@ namespace Microsoft.Office.Interop.Outlook
             set { HTMLBody = System.Net.WebUtility.HtmlEncode(value ?? "").Replace("\n", "<br>"); }
         }
 
-        public void Save() { Saved = true; }
+        /// <summary>As in Outlook, a deleted item's reference is stale and can't be saved.</summary>
+        public void Save()
+        {
+            if (stale) throw new System.Runtime.InteropServices.COMException("The item has been moved or deleted.");
+            Saved = true;
+        }
 
         public object Move(MAPIFolder DestFldr)
         {
@@ -204,6 +216,7 @@ namespace Microsoft.Office.Interop.Outlook
         {
             MAPIFolder deleted = application.Session.GetDefaultFolder(OlDefaultFolders.olFolderDeletedItems);
             if (folder == deleted) folder.Items.items.Remove(this); else Move(deleted);
+            stale = true;
         }
 
         /// <summary>Writes the message in the host's plain format, attachments included as base64.</summary>
