@@ -87,9 +87,9 @@ namespace AlmeLin
                     f.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
                     f.Location = new System.Drawing.Point((this.Location.X + ((this.Width - f.Width) / 2)), (this.Location.Y + ((this.Height - f.Height) / 2)));
                     f.Show();
-                    foreach (string DoUnfollow in SpamList)
+                    foreach (string SpamEntry in SpamList)
                     {
-                        string[] row = DoUnfollow.Split(',');
+                        string[] row = SpamEntry.Split(',');
                         // row[0] is the sender, row[1] the message id, row[2] the type text.
                         ClassesAndTools.TwitterUnfollowFromAccount(SocialDirectMessages.AccountName, row[0]);
                         System.Windows.Forms.Application.DoEvents();

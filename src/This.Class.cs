@@ -19,9 +19,9 @@ namespace AlmeLin
         private CommandBar bar;
         private CommandBar StandardBar;
 
-        private CommandBarButton buttonOne;
-        private CommandBarButton buttonTwo;
-        private CommandBarButton buttonTwo2;
+        private CommandBarButton ConfigureButton;
+        private CommandBarButton ScanButton;
+        private CommandBarButton StandardScanButton;
         private CommandBarButton SocialButton;
         private CommandBarButton LicenseButton;
         private CommandBarButton ReportButton;
@@ -37,7 +37,7 @@ namespace AlmeLin
         private string LicenseKey = "";
         public string LogPath = "";
         private bool RemoveAttachments;
-        private int _SpamaAction;
+        private int _SpamAction;
         private bool MarkAsRead;
         private bool CheckDomains;
         private bool CheckProfanities;
@@ -113,7 +113,7 @@ namespace AlmeLin
                 
                 if (ClassesAndTools.IsLicensed == false)
                 {
-                    buttonTwo.Enabled = false;
+                    ScanButton.Enabled = false;
                 }
 
                 ClassesAndTools.GetDataFiles();
@@ -192,13 +192,13 @@ namespace AlmeLin
             Microsoft.Office.Interop.Outlook.MailItem newEmail = this._Explorers.Application.Session.GetItemFromID(EntryID, missing) as Microsoft.Office.Interop.Outlook.MailItem;
             if (newEmail == null) return;
             ClassesAndTools.WriteToLog("Scanning " + newEmail.SenderEmailAddress, LogPath);
-            bool IsItAddaSpam = false;
+            bool IsItSpam = false;
 
             // Checks run in order: blacklist cache, then social-network checks for notifications,
             // then deep content scoring, then the sender lookup. Each later check runs only while
             // the message is still not spam.
-            IsItAddaSpam = ClassesAndTools.CheckCache(ClassesAndTools.CacheFile, newEmail.SenderEmailAddress);
-            if (IsItAddaSpam == false&& ClassesAndTools.SocialMediaScan == true)
+            IsItSpam = ClassesAndTools.CheckCache(ClassesAndTools.CacheFile, newEmail.SenderEmailAddress);
+            if (IsItSpam == false&& ClassesAndTools.SocialMediaScan == true)
             {
              //check body content for TwitterName and if found, check Social Media Database.
              if (newEmail.SenderEmailAddress.ToLower().Contains("twitter.com")) //Confirm it's a tweet indeed
@@ -213,8 +213,8 @@ namespace AlmeLin
                         {
                             // The first name reported as a spammer ends the loop, so only that
                             // account is unfollowed here.
-                            IsItAddaSpam = ClassesAndTools.GetSocialMediaUserCheck(name);
-                            if (IsItAddaSpam == true)
+                            IsItSpam = ClassesAndTools.GetSocialMediaUserCheck(name);
+                            if (IsItSpam == true)
                             {
                             
                                 if (ClassesAndTools.AutoDrop == true)
@@ -248,11 +248,11 @@ namespace AlmeLin
                          }
                      }
 
-                     IsItAddaSpam = true;
+                     IsItSpam = true;
 
                  }
 
-                 if (IsItAddaSpam == true)
+                 if (IsItSpam == true)
                     {
                         ClassesAndTools.SocialScanStats++;
                         SoundToPlay = @"SoundEvents\SocialSpamFound.wav";
@@ -260,23 +260,23 @@ namespace AlmeLin
              }
             }
 
-            if (IsItAddaSpam == false)
+            if (IsItSpam == false)
             {
                 if (ClassesAndTools.DeepScan == true)
                 {
                     long DeepPoints = ClassesAndTools.DeepScanMessage(newEmail.HTMLBody);
                     // Deep-scan points are compared with the threshold from settings, which
                     // defaults to 15. For example a score of 15 marks the message and 14 does not.
-                    if (DeepPoints >= _Threshold) { IsItAddaSpam = true; }
+                    if (DeepPoints >= _Threshold) { IsItSpam = true; }
                 }
 
-                if (IsItAddaSpam == false)
+                if (IsItSpam == false)
                 {
-                    IsItAddaSpam = ClassesAndTools.GetSpamdata(newEmail.SenderEmailAddress);
+                    IsItSpam = ClassesAndTools.GetSpamdata(newEmail.SenderEmailAddress);
                 }
             }
 
-            if (IsItAddaSpam == true)
+            if (IsItSpam == true)
             {
                 // The subject tag and footer are added only once, so rescanning an already tagged
                 // message does not stack prefixes.
@@ -329,7 +329,7 @@ namespace AlmeLin
                 // Action values come from the OnSpamAction setting: 0 moves to Junk, 1 moves to
                 // the quarantine folder and 2 deletes. Any other value leaves the message in the
                 // inbox.
-                switch (this._SpamaAction)
+                switch (this._SpamAction)
                 {
                     case 0: //Junk
                         Outlook.MAPIFolder trashFolder = Application.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderJunk);
@@ -447,14 +447,14 @@ namespace AlmeLin
                 if ((eMail != null))
                 {
                     frm.lbScannedAddresses.Items.Add(eMail.SenderEmailAddress);
-                    string mailBody = eMail.SenderEmailAddress;
+                    string SenderAddress = eMail.SenderEmailAddress;
                     // MailAddress throws on sender strings that are not SMTP addresses (an
                     // internal sender, say); such a sender has no domain to look up.
                     string strUser = "";
                     string strDomain = "";
                     try
                     {
-                        MailAddress SenderID = new MailAddress(mailBody);
+                        MailAddress SenderID = new MailAddress(SenderAddress);
                         strUser = SenderID.User;
                         strDomain = SenderID.Host;
                         SenderID = null;
@@ -463,11 +463,11 @@ namespace AlmeLin
                     { }
                     string ReturnedDomain = strDomain;
 
-                    bool IsItAddaSpam = false;
+                    bool IsItSpam = false;
 
-                    IsItAddaSpam = ClassesAndTools.CheckCache(ClassesAndTools.CacheFile, eMail.SenderEmailAddress);
+                    IsItSpam = ClassesAndTools.CheckCache(ClassesAndTools.CacheFile, eMail.SenderEmailAddress);
 
-                    if (IsItAddaSpam == false && ClassesAndTools.SocialMediaScan == true)
+                    if (IsItSpam == false && ClassesAndTools.SocialMediaScan == true)
                     {
                         //check body content for TwitterName and if found, check Social Media Database.
                         if (eMail.SenderEmailAddress.ToLower().Contains("twitter.com")) //Confirm it's a tweet indeed
@@ -479,8 +479,8 @@ namespace AlmeLin
                             {
                                 foreach (string name in names)
                                 {
-                                    IsItAddaSpam = ClassesAndTools.GetSocialMediaUserCheck(name);
-                                    if (IsItAddaSpam == true)
+                                    IsItSpam = ClassesAndTools.GetSocialMediaUserCheck(name);
+                                    if (IsItSpam == true)
                                     {
 
                                         if (ClassesAndTools.AutoDrop == true)
@@ -512,11 +512,11 @@ namespace AlmeLin
                                     }
                                 }
 
-                                IsItAddaSpam = true;
+                                IsItSpam = true;
 
                             }
 
-                            if (IsItAddaSpam == true)
+                            if (IsItSpam == true)
                             {
                                 ClassesAndTools.SocialScanStats++;
                                 SoundToPlay = @"SoundEvents\SocialSpamFound.wav";
@@ -524,31 +524,31 @@ namespace AlmeLin
                         }
                     }
 
-                    if (IsItAddaSpam == false)
+                    if (IsItSpam == false)
                     {
                         if (ClassesAndTools.DeepScan == true)
                         {
                             long DeepPoints = ClassesAndTools.DeepScanMessage(eMail.HTMLBody);
-                            if (DeepPoints >= _Threshold) { IsItAddaSpam = true; }
+                            if (DeepPoints >= _Threshold) { IsItSpam = true; }
                         }
                         
-                        if (IsItAddaSpam == false)
+                        if (IsItSpam == false)
                         {
-                            IsItAddaSpam = ClassesAndTools.GetSpamdata(mailBody);
+                            IsItSpam = ClassesAndTools.GetSpamdata(SenderAddress);
                         }
 
                         // Only the inbox scan falls back to a domain lookup, and only when
                         // CheckDomains is set. New mail is checked by full address alone.
-                        if (IsItAddaSpam == false && CheckDomains == true)
+                        if (IsItSpam == false && CheckDomains == true)
                         {
-                            IsItAddaSpam = ClassesAndTools.GetSpamdata(ReturnedDomain);
+                            IsItSpam = ClassesAndTools.GetSpamdata(ReturnedDomain);
                         }
 
                     }
 
                     
 
-                    if (IsItAddaSpam == true)
+                    if (IsItSpam == true)
                     {
                         if (!eMail.Subject.Contains("[SPAM]"))
                         {
@@ -591,7 +591,7 @@ namespace AlmeLin
 
                         }
 
-                        switch (this._SpamaAction)
+                        switch (this._SpamAction)
                         {
                             case 0: //Junk
                                 eMail = (Outlook.MailItem)eMail.Move(trashFolder);
@@ -745,10 +745,10 @@ namespace AlmeLin
             // The bar is made before ReadConfig, whose first-start Cancel removes it again.
             bar = explorer.CommandBars.Add("Garsavia", MsoBarPosition.msoBarTop, false, true);
             bar.Visible = true;
-            buttonOne = AddButton(bar, "Configure", "Configure Garsavia");
-            buttonOne.Click += new _CommandBarButtonEvents_ClickEventHandler(buttonOne_Click);
-            buttonTwo = AddButton(bar, "Scan Inbox", "Scan the Inbox for spam");
-            buttonTwo.Click += new _CommandBarButtonEvents_ClickEventHandler(buttonTwo_Click);
+            ConfigureButton = AddButton(bar, "Configure", "Configure Garsavia");
+            ConfigureButton.Click += new _CommandBarButtonEvents_ClickEventHandler(ConfigureButton_Click);
+            ScanButton = AddButton(bar, "Scan Inbox", "Scan the Inbox for spam");
+            ScanButton.Click += new _CommandBarButtonEvents_ClickEventHandler(ScanButton_Click);
             SocialButton = AddButton(bar, "Social Messages", "Your Twitter messages");
             SocialButton.Click += new _CommandBarButtonEvents_ClickEventHandler(SocialButton_Click);
             TweetButton = AddButton(bar, "Tweet", "Post a tweet");
@@ -762,9 +762,9 @@ namespace AlmeLin
             LicenseButton.Click += new _CommandBarButtonEvents_ClickEventHandler(LicenseButton_Click);
 
             StandardBar = explorer.CommandBars["Standard"];
-            buttonTwo2 = AddButton(StandardBar, "Scan Inbox", "Scan the Inbox for spam with Garsavia");
-            buttonTwo2.Tag = "lbtn2scan";
-            buttonTwo2.Click += new _CommandBarButtonEvents_ClickEventHandler(buttonTwo_Click);
+            StandardScanButton = AddButton(StandardBar, "Scan Inbox", "Scan the Inbox for spam with Garsavia");
+            StandardScanButton.Tag = "lbtn2scan";
+            StandardScanButton.Click += new _CommandBarButtonEvents_ClickEventHandler(ScanButton_Click);
 
             this.ReadConfig();
 
@@ -937,11 +937,11 @@ namespace AlmeLin
                 if (ctrl != null)
                     ctrl.Delete(true);
 
-                foreach (CommandBar cbLeavingHere in Application.ActiveExplorer().CommandBars)
+                foreach (CommandBar commandBar in Application.ActiveExplorer().CommandBars)
                 {
-                    if (cbLeavingHere.Name.Equals("Garsavia"))
+                    if (commandBar.Name.Equals("Garsavia"))
                     {
-                        cbLeavingHere.Delete();
+                        commandBar.Delete();
                     }
                 }
 
@@ -954,14 +954,14 @@ namespace AlmeLin
 
         }
 
-        private void buttonOne_Click(CommandBarButton ctrl, ref bool cancel)
+        private void ConfigureButton_Click(CommandBarButton ctrl, ref bool cancel)
         {
             FrmConfigure frm = new FrmConfigure();
             frm.ShowDialog();
             this.ReadConfig();
         }
 
-        private void buttonTwo_Click(CommandBarButton ctrl, ref bool cancel)
+        private void ScanButton_Click(CommandBarButton ctrl, ref bool cancel)
         {
         
             ScanInbox();
@@ -978,7 +978,7 @@ namespace AlmeLin
         }
 
 
-        private void CreateCustomFolder(string incoming)
+        private void CreateCustomFolder(string FolderName)
         {
             //create a new default mail folder just below the normal inbox
             Outlook.MAPIFolder folder = Application.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox);
@@ -986,7 +986,7 @@ namespace AlmeLin
 
             try
             {
-                NewFolder = folder.Folders.Add(incoming, Outlook.OlDefaultFolders.olFolderInbox);
+                NewFolder = folder.Folders.Add(FolderName, Outlook.OlDefaultFolders.olFolderInbox);
                 // The new folder's EntryID is saved under the fixed key QuarantineFolder. Any
                 // error, including a folder that already exists, is silently ignored.
                 ClassesAndTools.WriteToRegistry("QuarantineFolder", NewFolder.EntryID.ToString());
@@ -995,7 +995,7 @@ namespace AlmeLin
             { }
         }
 
-        private void CreateCustomPersonalFolder(string incoming)
+        private void CreateCustomPersonalFolder(string FolderName)
         {
             //create a new default mail folder just below the normal inbox
             Outlook.MAPIFolder folder = Application.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox);
@@ -1003,8 +1003,8 @@ namespace AlmeLin
 
             try
             {
-                NewFolder = folder.Folders.Add(incoming, Outlook.OlDefaultFolders.olFolderInbox);
-                ClassesAndTools.WriteToRegistry(incoming, NewFolder.EntryID.ToString());
+                NewFolder = folder.Folders.Add(FolderName, Outlook.OlDefaultFolders.olFolderInbox);
+                ClassesAndTools.WriteToRegistry(FolderName, NewFolder.EntryID.ToString());
             }
             catch (System.Exception excep)
             { }
@@ -1026,7 +1026,7 @@ namespace AlmeLin
                     action = "0";
                 }
 
-                this._SpamaAction = Int32.Parse(action);
+                this._SpamAction = Int32.Parse(action);
                 this.RemoveAttachments = Boolean.Parse(myRegistry.Read("RemoveAttachments"));
                 this.MarkAsRead = Boolean.Parse(myRegistry.Read("MarkAsRead"));
                 this.CheckDomains = Boolean.Parse(myRegistry.Read("CheckDomains"));
