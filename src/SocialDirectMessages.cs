@@ -60,10 +60,9 @@ namespace AlmeLin
                 System.Windows.Forms.Application.DoEvents();
                 System.Windows.Forms.Application.DoEvents();
                 bool bIsSpam = ClassesAndTools.GetSocialMediaUserCheck(acct);
-                long nSpamCount = 0;
                 // Subitem 1 holds the message text in the received list. Any count above zero
                 // marks the sender as spam, even if the account check passed.
-                nSpamCount = ClassesAndTools.SocialScanMessage(lvi.SubItems[1].Text);
+                long nSpamCount = ClassesAndTools.SocialScanMessage(lvi.SubItems[1].Text);
                 if (nSpamCount > 0) bIsSpam = true;
                 if (bIsSpam)
                 {
@@ -146,7 +145,6 @@ namespace AlmeLin
                         nProcessed++;
                         f.lblInfo.Text = "Deleting message " + nProcessed + " of " + nCount;
                         string sID = lvi.SubItems[2].Text;
-                        string acct = SocialDirectMessages.AccountName;
                         ClassesAndTools.DeleteDirectMessages(sID, SocialDirectMessages.AccountName);
                         lvDirectMessages.Items.Remove(lvi);
                     }
@@ -162,7 +160,6 @@ namespace AlmeLin
                 if (lvDMsent.SelectedItems[0].SubItems[4].Text == "Message")
                 {
                     string sID = lvDMsent.SelectedItems[0].SubItems[2].Text;
-                    string acct = SocialDirectMessages.AccountName;
                     ClassesAndTools.DeleteDirectMessages(sID, SocialDirectMessages.AccountName);
                     lvDMsent.Items.Remove(lvDMsent.SelectedItems[0]);
                 }
@@ -183,8 +180,7 @@ namespace AlmeLin
                     nProcessed++;
                     f.lblInfo.Text = "Deleting tweet " + nProcessed + " of " + nCount;
                     System.Windows.Forms.Application.DoEvents();
-                    string acct = SocialDirectMessages.AccountName;
-                    ClassesAndTools.DeleteTweet(tID, acct);
+                    ClassesAndTools.DeleteTweet(tID, SocialDirectMessages.AccountName);
                     lvMyTweets.Items.Remove(lvi);
                 }
                 f.Close();

@@ -149,15 +149,14 @@ namespace AlmeLin
        
         public void DeleteAttachments(Outlook.MailItem mailItem)
         {
-            Dictionary<string, Outlook.Attachment> savedInlineimages = new Dictionary<string, Outlook.Attachment>();
             // Attachments are removed from the highest index down because the collection is
             // 1-based and renumbers after each Remove; counting upward would skip every other
             // attachment and run past the end.
-            long length = mailItem.Attachments.Count;
+            int length = mailItem.Attachments.Count;
 
-            for (long i = length; i > 0; i--)
+            for (int i = length; i > 0; i--)
             {         
-                mailItem.Attachments.Remove((int)i);
+                mailItem.Attachments.Remove(i);
             }
 
             // Save is needed for the removals to persist in the store; without it the item keeps
@@ -192,20 +191,17 @@ namespace AlmeLin
             Microsoft.Office.Interop.Outlook.MailItem newEmail = this._Explorers.Application.Session.GetItemFromID(EntryID, missing) as Microsoft.Office.Interop.Outlook.MailItem;
             if (newEmail == null) return;
             ClassesAndTools.WriteToLog("Scanning " + newEmail.SenderEmailAddress, LogPath);
-            bool IsItSpam = false;
-
             // Checks run in order: blacklist cache, then social-network checks for notifications,
             // then deep content scoring, then the sender lookup. Each later check runs only while
             // the message is still not spam.
-            IsItSpam = ClassesAndTools.CheckCache(ClassesAndTools.CacheFile, newEmail.SenderEmailAddress);
+            bool IsItSpam = ClassesAndTools.CheckCache(ClassesAndTools.CacheFile, newEmail.SenderEmailAddress);
             if (IsItSpam == false&& ClassesAndTools.SocialMediaScan == true)
             {
              //check body content for TwitterName and if found, check Social Media Database.
              if (newEmail.SenderEmailAddress.ToLower().Contains("twitter.com")) //Confirm it's a tweet indeed
              {
 
-                 List<string> names = new List<string>();
-                 names = ClassesAndTools.GetTwitterNames(newEmail.Body);
+                 List<string> names = ClassesAndTools.GetTwitterNames(newEmail.Body);
 
                  if (names.Count != 0)
                     {
@@ -321,7 +317,7 @@ namespace AlmeLin
                     // The full message, attachments included, is written to the backup folder
                     // under its EntryID before stripping, so a second backup of the same item
                     // overwrites the first rather than adding a new file.
-                    string strEmailEntryID = newEmail.EntryID.ToString();
+                    string strEmailEntryID = newEmail.EntryID;
                     newEmail.SaveAs(ClassesAndTools.BackupPath + strEmailEntryID + @".msg", Outlook.OlSaveAsType.olMSG);
                     DeleteAttachments(newEmail);
                 }
@@ -384,7 +380,7 @@ namespace AlmeLin
 
                     try
                     {
-                        string strEmailEntryID = newEmail.EntryID.ToString();
+                        string strEmailEntryID = newEmail.EntryID;
                         // The backup is best effort: if it fails, the body is still replaced with
                         // the filtered text.
                         newEmail.SaveAs(ClassesAndTools.BackupPath + strEmailEntryID + @".msg", Outlook.OlSaveAsType.olMSG);
@@ -444,36 +440,29 @@ namespace AlmeLin
 
 
                 Outlook.MailItem eMail = selectedFolder.Items[i] as Outlook.MailItem;
-                if ((eMail != null))
+                if (eMail != null)
                 {
                     frm.lbScannedAddresses.Items.Add(eMail.SenderEmailAddress);
                     string SenderAddress = eMail.SenderEmailAddress;
                     // MailAddress throws on sender strings that are not SMTP addresses (an
                     // internal sender, say); such a sender has no domain to look up.
-                    string strUser = "";
                     string strDomain = "";
                     try
                     {
                         MailAddress SenderID = new MailAddress(SenderAddress);
-                        strUser = SenderID.User;
                         strDomain = SenderID.Host;
-                        SenderID = null;
                     }
                     catch (FormatException)
                     { }
-                    string ReturnedDomain = strDomain;
 
-                    bool IsItSpam = false;
-
-                    IsItSpam = ClassesAndTools.CheckCache(ClassesAndTools.CacheFile, eMail.SenderEmailAddress);
+                    bool IsItSpam = ClassesAndTools.CheckCache(ClassesAndTools.CacheFile, eMail.SenderEmailAddress);
 
                     if (IsItSpam == false && ClassesAndTools.SocialMediaScan == true)
                     {
                         //check body content for TwitterName and if found, check Social Media Database.
                         if (eMail.SenderEmailAddress.ToLower().Contains("twitter.com")) //Confirm it's a tweet indeed
                         {
-                            List<string> names = new List<string>();
-                            names = ClassesAndTools.GetTwitterNames(eMail.Body);
+                            List<string> names = ClassesAndTools.GetTwitterNames(eMail.Body);
 
                             if (names.Count != 0)
                             {
@@ -541,7 +530,7 @@ namespace AlmeLin
                         // CheckDomains is set. New mail is checked by full address alone.
                         if (IsItSpam == false && CheckDomains == true)
                         {
-                            IsItSpam = ClassesAndTools.GetSpamdata(ReturnedDomain);
+                            IsItSpam = ClassesAndTools.GetSpamdata(strDomain);
                         }
 
                     }
@@ -585,7 +574,7 @@ namespace AlmeLin
 
                         if(RemoveAttachments == true)
                         {
-                            string strEmailEntryID = eMail.EntryID.ToString();
+                            string strEmailEntryID = eMail.EntryID;
                             eMail.SaveAs(ClassesAndTools.BackupPath + strEmailEntryID + @".msg", Outlook.OlSaveAsType.olMSG);
                             DeleteAttachments(eMail);
 
@@ -640,7 +629,7 @@ namespace AlmeLin
 
                             try
                             {
-                                string strEmailEntryID = eMail.EntryID.ToString();
+                                string strEmailEntryID = eMail.EntryID;
                                 eMail.SaveAs(ClassesAndTools.BackupPath + strEmailEntryID + @".msg", Outlook.OlSaveAsType.olMSG);
                             }
                             catch
@@ -706,8 +695,7 @@ namespace AlmeLin
                     // The attachment is placed just past the end of the plain-text body, one
                     // character after its last position.
                     int Position = mailItem.Body.Length + 1;
-                    int AttachType = 1;
-                    mailItem.Attachments.Add(ClassesAndTools.TempPath + FileName + @".Garsavia", AttachType, Position, DisplayName);
+                    mailItem.Attachments.Add(ClassesAndTools.TempPath + FileName + @".Garsavia", Outlook.OlAttachmentType.olByValue, Position, DisplayName);
 
                     // Every file in the temp folder is deleted, not only this message's pair, so
                     // nothing else may keep files there.
@@ -989,9 +977,9 @@ namespace AlmeLin
                 NewFolder = folder.Folders.Add(FolderName, Outlook.OlDefaultFolders.olFolderInbox);
                 // The new folder's EntryID is saved under the fixed key QuarantineFolder. Any
                 // error, including a folder that already exists, is silently ignored.
-                ClassesAndTools.WriteToRegistry("QuarantineFolder", NewFolder.EntryID.ToString());
+                ClassesAndTools.WriteToRegistry("QuarantineFolder", NewFolder.EntryID);
             }
-            catch (System.Exception excep)
+            catch (System.Exception)
             { }
         }
 
@@ -1004,9 +992,9 @@ namespace AlmeLin
             try
             {
                 NewFolder = folder.Folders.Add(FolderName, Outlook.OlDefaultFolders.olFolderInbox);
-                ClassesAndTools.WriteToRegistry(FolderName, NewFolder.EntryID.ToString());
+                ClassesAndTools.WriteToRegistry(FolderName, NewFolder.EntryID);
             }
-            catch (System.Exception excep)
+            catch (System.Exception)
             { }
         }
 
