@@ -17,8 +17,9 @@ namespace VendorServer
 
         public static void Main(string[] args)
         {
-            Start(args.Length > 0 ? args[0] : DefaultAddress);
-            Console.WriteLine("Vendor server stand-in listening on " + (args.Length > 0 ? args[0] : DefaultAddress));
+            string address = args.Length > 0 ? args[0] : DefaultAddress;
+            Start(address);
+            Console.WriteLine("Vendor server stand-in listening on " + address);
             Thread.Sleep(Timeout.Infinite);
         }
 
