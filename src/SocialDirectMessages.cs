@@ -214,7 +214,7 @@ namespace AlmeLin
             {
                 // Taken as a string once, before the loop starts removing rows.
                 string strCount = lvDirectMessages.Items.Count.ToString();
-                foreach (ListViewItem lvi in lvDirectMessages.Items)
+                foreach (ListViewItem lvi in new System.Collections.ArrayList(lvDirectMessages.Items))
                 {
                     DelTotal++;
                     f.lblInfo.Text = "Processing " + DelTotal + " of " + strCount;
@@ -237,7 +237,7 @@ namespace AlmeLin
             if (tcMessages.SelectedTab == tpDirectMessagesSent)
             {
                 string strCount = lvDMsent.Items.Count.ToString();
-                foreach (ListViewItem lvi in lvDMsent.Items)
+                foreach (ListViewItem lvi in new System.Collections.ArrayList(lvDMsent.Items))
                 {
                     DelTotal++;
                     f.lblInfo.Text = "Processing " + DelTotal + " of " + strCount;

@@ -128,6 +128,9 @@ namespace Garsavia.Tests
             Field<Button>(form, "btnUnfollow").PerformClick();
             Assert.DoesNotContain(Service().ListDirectMessagesReceived(new ListDirectMessagesReceivedOptions()), m => m.Id == 201);
             Assert.DoesNotContain("promo_carol", Following("garsavia_user"));
+            // Delete all on the two rows left deletes both on the service.
+            Field<Button>(form, "btndeleteallmsg").PerformClick();
+            Assert.Empty(Service().ListDirectMessagesReceived(new ListDirectMessagesReceivedOptions()));
 
             tabs.SelectedIndex = 2;
             form.lvmentions.Items[0].Selected = true;
